@@ -2387,7 +2387,7 @@ namespace WSLanguages.Fluency
         private SqlConnection SqlConQueryBridge()
         {
             string _connectionString = "prF29BvUVaQeKwC4aMW4pd5B8dikocIJ5dUuhmit5TkBUET5bW/g3GQowovnlTCWA3JjVSrOw882JDMmU7YBdZq+ISBm24mk5VRaf4KieL36sZ+jLJk8JC5kVds+PDTe7a/LIjR39c41OdjvfxcHVU6v/8x/20HV9f/Esy2MO8s=";
-            WSLanguages.Int32x dec = new Int32x();
+            Int32x dec = new Int32x();
             // The stored string is passed through Dp, and the result is used as the connection
             // string.
             _connectionString = dec.Dp(_connectionString);
@@ -2403,7 +2403,7 @@ namespace WSLanguages.Fluency
         private SqlConnection SqlConFluency()
         {
             string _connectionString = "prF29BvUVaQeKwC4aMW4pd5B8dikocIJ5dUuhmit5TkBUET5bW/g3GQowovnlTCWA3JjVSrOw882JDMmU7YBdZq+ISBm24mk5VRaf4KieL36sZ+jLJk8JJxR7HUyxL/d0C1BTfiGq2RQYmKUz2uDC+LCjcDeOKqb";
-            WSLanguages.Int32x dec = new Int32x();
+            Int32x dec = new Int32x();
             // The stored string is passed through Dp before it is used to connect.
             _connectionString = dec.Dp(_connectionString);
             SqlConnection myConnection = new SqlConnection(_connectionString);
@@ -2417,7 +2417,7 @@ namespace WSLanguages.Fluency
         private SqlConnection SqlConLists()
         {
             string _connectionString = "prF29BvUVaQKpuWG/Lc/cHXDnuwJYMmAJJbVlp2IvHcrVfmDZH1ecPbBIWIFsfrFm3FbFSEOuvptk/DxstU1+N09OrI6pvEUSPdRR1y4ZJuYCOD4z5a82kAHV34eAfBTRVKhAkK3i6qGjn1S6UfRQV1iS895mHPp";
-            WSLanguages.Int32x dec = new Int32x();
+            Int32x dec = new Int32x();
             // This connection serves the unknown-word lists written by DictBuilderAdd.
             _connectionString = dec.Dp(_connectionString);
             SqlConnection myConnection = new SqlConnection(_connectionString);
