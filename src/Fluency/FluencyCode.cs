@@ -2402,7 +2402,7 @@ namespace WSLanguages.Fluency
         /// <returns>Connection to Fluency database.</returns>
         private SqlConnection SqlConFluency()
         {
-            string _connectionString = "prF29BvUVaQeKwC4aMW4pd5B8dikocIJ5dUuhmit5TkBUET5bW/g3GQowovnlTCWA3JjVSrOw882JDMmU7YBdZq+ISBm24mk5VRaf4KieL36sZ+jLJk8JJxR7HUyxL/d0C1BTfiGq2RQYmKUz2uDC+LCjcDeOKqb";
+            string _connectionString = "f2lbO7xOsbwN035Bo7fOfIkHZt/B0hX/fXrspjvNgEBtGNrjn1nc0Je8IOgCtN3pQTG7/sLvX+9+4lHpuWPJ8Tdn4c/nPYAunuWapLSe8js=";
             Int32x dec = new Int32x();
             // The stored string is passed through Dp before it is used to connect.
             _connectionString = dec.Dp(_connectionString);
@@ -2416,7 +2416,7 @@ namespace WSLanguages.Fluency
         /// <returns>Connection to database for manipulating lists in Fluency.</returns>
         private SqlConnection SqlConLists()
         {
-            string _connectionString = "prF29BvUVaQKpuWG/Lc/cHXDnuwJYMmAJJbVlp2IvHcrVfmDZH1ecPbBIWIFsfrFm3FbFSEOuvptk/DxstU1+N09OrI6pvEUSPdRR1y4ZJuYCOD4z5a82kAHV34eAfBTRVKhAkK3i6qGjn1S6UfRQV1iS895mHPp";
+            string _connectionString = "f2lbO7xOsbwN035Bo7fOfIkHZt/B0hX/fXrspjvNgEBtGNrjn1nc0EKBphhSH3ohNIZ9dfa5YPnZgFLAgBC3xaLTqqhpavjnZyR2WFAbvfJFJJMgcUcV5A==";
             Int32x dec = new Int32x();
             // This connection serves the unknown-word lists written by DictBuilderAdd.
             _connectionString = dec.Dp(_connectionString);
