@@ -63,7 +63,7 @@ namespace WSLanguages
             {
                 if (decrStream != null)
                 {
-                    decrStream.Close();
+                    try { decrStream.Close(); } catch (CryptographicException) { }
                     decrStream.Clear();
                     decrStream.Dispose();
                 }

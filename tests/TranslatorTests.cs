@@ -1,0 +1,58 @@
+using System;
+using WSLanguages.Google;
+using WSLanguages.SystranCS;
+using Xunit;
+
+namespace WSLanguages.Tests
+{
+    public class TranslatorStandIn : StandIn
+    {
+        public const string SystranUrl = "http://localhost:8080/systran/tws.asmx";
+
+        public TranslatorStandIn() : base("translator.py", 8080)
+        {
+            // the services' hosts are reached through the proxy setting, as in the README
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:8080");
+        }
+    }
+
+    public class TranslatorTests : IClassFixture<TranslatorStandIn>
+    {
+        public TranslatorTests(TranslatorStandIn standIn) { }
+
+        [Fact]
+        public void GoogleTranslatesText()
+        {
+            Assert.Equal("Bonjour le monde\r\nle chat noir", new GoogleLanguage().TranslateText("en", "fr", "Hello the world\nthe cat black"));
+        }
+
+        [Fact]
+        public void GoogleFailureGivesEmptyText()
+        {
+            Assert.Equal("", new GoogleLanguage().TranslateText("en", "xx", "hello world"));
+        }
+
+        [Fact]
+        public void MicrosoftTranslatesText()
+        {
+            Assert.Equal("Hola mi amigo", new MSTranslate.MSTranslate().TranslateText("Hello my friend", "en", "es", true));
+        }
+
+        [Fact]
+        public void MicrosoftErrorComesBackAsErrorText()
+        {
+            Assert.StartsWith("Error - ", new MSTranslate.MSTranslate().TranslateText("hello", "en", "xx", false));
+        }
+
+        [Fact]
+        public void SystranTranslatesQueuedJobAndKeepsItsFirstUrl()
+        {
+            Systran systran = new Systran();
+            systran.InitializeSystran(TranslatorStandIn.SystranUrl);
+            Assert.Equal("Gut morgen mein freund", systran.TranslateText("http://localhost:1/unused", "en", "de", "Good morning my friend"));
+            Assert.Equal(TranslatorStandIn.SystranUrl, Systran.TranslationWebServiceUrl);
+            // a SYSTRAN error option gives empty text
+            Assert.Equal("", systran.TranslateText(TranslatorStandIn.SystranUrl, "en", "xx", "hello"));
+        }
+    }
+}
