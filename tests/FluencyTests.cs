@@ -8,17 +8,23 @@ namespace WSLanguages.Tests
     {
         public SqlServerStandIn() : base("sqlserver.py", 1433) { }
 
+        public SqlConnection Connect(string catalog)
+        {
+            SqlConnection connection = new SqlConnection("Data Source=localhost;Initial Catalog=" + catalog + ";User ID=test;Password=test");
+            connection.Open();
+            return connection;
+        }
+
         /// <summary>
         /// Runs one statement on a catalog of the stand-in; values go in as parameters @p0, @p1, ...
         /// </summary>
         public object Scalar(string catalog, string sql, params object[] values)
         {
-            using (SqlConnection connection = new SqlConnection("Data Source=localhost;Initial Catalog=" + catalog + ";User ID=test;Password=test"))
+            using (SqlConnection connection = Connect(catalog))
             using (SqlCommand command = new SqlCommand(sql, connection))
             {
                 for (int i = 0; i < values.Length; i++)
                     command.Parameters.AddWithValue("@p" + i, values[i]);
-                connection.Open();
                 return command.ExecuteScalar();
             }
         }
@@ -42,6 +48,25 @@ namespace WSLanguages.Tests
         public void TranslateTextTranslatesFrenchIntoEnglish()
         {
             Assert.Equal("the black cat eats the mouse.", new FluencyCode().TranslateText("FrEn", "Le chat noir mange la souris."));
+        }
+
+        [Fact]
+        public void CleanersTrimTrailingSpacesAndSourceCleanerSlantsQuotes()
+        {
+            FluencyCode fluency = new FluencyCode();
+            Assert.Equal(" l´eau", fluency.SourceCleaner(" l'eau  "));
+            Assert.Equal(" l'eau", fluency.QueryCleaner(" l'eau  "));
+        }
+
+        [Fact]
+        public void LanguageIsReadFromADatabaseRow()
+        {
+            using (SqlConnection connection = _db.Connect("Fluency"))
+            using (SqlDataReader reader = new SqlCommand("SELECT 'French' AS Title", connection).ExecuteReader())
+            {
+                Assert.True(reader.Read());
+                Assert.Equal("French", new WSLanguage(reader).Title);
+            }
         }
 
         [Fact]
@@ -93,6 +118,9 @@ namespace WSLanguages.Tests
             _db.Add("RuEn", "Russian", "книга", "book");
             _db.Add("RuEn", "Russian", "читать", "to read");
             Assert.Equal("book to read", new FluencyCode().TranslateText("RuEn", "Книга читаешь"));
+            // commas are cut from Russian phrases before they are looked up
+            _db.Add("RuEn", "Russian", "да конечно", "yes, of course");
+            Assert.Equal("yes, of course", new FluencyCode().TranslateText("RuEn", "да, конечно"));
         }
 
         [Fact]

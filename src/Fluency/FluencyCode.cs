@@ -2293,7 +2293,7 @@ namespace WSLanguages.Fluency
 
                 _subSentence = _holder;
 
-                if (_selDict == "RuEnDict")
+                if (_selDict == "RuEn")
                     _subSentence = CutComma(_holder);
 
                 // A match consumes the phrase from _text here, while single-word paths leave
