@@ -28,7 +28,7 @@ def fold(text):
     return text.casefold() if isinstance(text, str) else text
 
 
-def like(pattern, value, escape=None):
+def like(pattern, value):
     """SQL LIKE, matched case-insensitively; sqlite calls like(pattern, value) for `value LIKE pattern`."""
     if pattern is None or value is None:
         return None
@@ -52,7 +52,6 @@ def open_catalog(name):
     db = sqlite3.connect(':memory:', check_same_thread=False, isolation_level=None)
     db.create_collation('CI', compare)
     db.create_function('like', 2, like)
-    db.create_function('like', 3, like)
     with open(os.path.join(SCHEMA_DIR, name + '.sql'), encoding='utf-8-sig') as f:
         script = re.sub(r'--[^\n]*', '', f.read())
     for statement in re.split(r';\s*$', script, flags=re.M):
@@ -84,15 +83,13 @@ def error_token(number, message):
 
 
 def result_set(cursor, rows):
-    """COLMETADATA and ROW tokens: integers as bigint, reals as float, everything else as nvarchar."""
+    """COLMETADATA and ROW tokens: integers as bigint, everything else as nvarchar."""
     names = [d[0] for d in cursor.description]
     kinds = []
     for i in range(len(names)):
         values = [r[i] for r in rows if r[i] is not None]
         if values and all(isinstance(v, int) for v in values):
             kinds.append('int')
-        elif values and all(isinstance(v, (int, float)) for v in values):
-            kinds.append('float')
         else:
             kinds.append('text')
     out = bytearray(struct.pack('<BH', 0x81, len(names)))
@@ -100,8 +97,6 @@ def result_set(cursor, rows):
         out += struct.pack('<IH', 0, 0x0001)
         if kind == 'int':
             out += bytes([0x26, 8])
-        elif kind == 'float':
-            out += bytes([0x6D, 8])
         else:
             out += bytes([0xE7]) + struct.pack('<H', 8000) + COLLATION
         out += b_varchar(name)
@@ -117,7 +112,7 @@ def result_set(cursor, rows):
             elif value is None:
                 out.append(0)
             else:
-                out += bytes([8]) + struct.pack('<q' if kind == 'int' else '<d', value)
+                out += bytes([8]) + struct.pack('<q', value)
     return bytes(out)
 
 
@@ -203,8 +198,6 @@ class Session(socketserver.BaseRequestHandler):
                 self.send(self.execute(message[skip:].decode('utf-16-le'), {}, False))
             elif kind == 0x03:
                 self.send(self.rpc(message))
-            elif kind == 0x06:
-                self.send(done(0xFD, 0x20, 0, 0))
 
     def prelogin(self):
         options = [(0, bytes([11, 0, 0, 0, 0, 0])), (1, bytes([2])), (2, b'\x00'), (4, b'\x00')]
