@@ -158,7 +158,7 @@ class Reader:
 
 class Session(socketserver.BaseRequestHandler):
     def read_message(self):
-        message, kind = bytearray(), None
+        message = bytearray()
         while True:
             header = self.recv_exact(8)
             if header is None:
@@ -181,7 +181,7 @@ class Session(socketserver.BaseRequestHandler):
         chunks = [payload[i:i + PACKET - 8] for i in range(0, len(payload), PACKET - 8)] or [b'']
         for i, chunk in enumerate(chunks):
             status = 0x01 if i == len(chunks) - 1 else 0x00
-            self.request.sendall(struct.pack('>BBHHBB', 0x04, status, len(chunk) + 8, 0, i + 1, 0) + chunk)
+            self.request.sendall(struct.pack('>BBHHBB', 0x04, status, len(chunk) + 8, 0, (i + 1) % 256, 0) + chunk)
 
     def handle(self):
         self.db = None
