@@ -45,6 +45,16 @@ namespace WSLanguages.Tests
         }
 
         [Fact]
+        public void RepeatedCallsEachGetAnAnswer()
+        {
+            // each call must free its connection, or the third to a host waits out the timeout
+            for (int i = 0; i < 3; i++)
+                Assert.Equal("Bonjour le monde", new GoogleLanguage().TranslateText("en", "fr", "Hello the world"));
+            for (int i = 0; i < 3; i++)
+                Assert.Equal("Hola mi amigo", new MSTranslate.MSTranslate().TranslateText("Hello my friend", "en", "es", true));
+        }
+
+        [Fact]
         public void SystranTranslatesQueuedJobAndKeepsItsFirstUrl()
         {
             Systran systran = new Systran();

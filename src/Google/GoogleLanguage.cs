@@ -57,6 +57,7 @@ namespace WSLanguages.Google
                 System.IO.Stream responseStream = response.GetResponseStream();
                 System.IO.StreamReader sr = new System.IO.StreamReader(responseStream);
                 result = sr.ReadToEnd();
+                response.Close();
             }
             catch (Exception exc)
             {

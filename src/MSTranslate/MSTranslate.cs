@@ -51,6 +51,7 @@ namespace WSLanguages.MSTranslate
                 System.IO.Stream responseStream = response.GetResponseStream();
                 System.IO.StreamReader sr = new System.IO.StreamReader(responseStream);
                 result = sr.ReadToEnd();
+                response.Close();
             }
             catch (Exception exc)
             {
