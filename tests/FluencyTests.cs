@@ -129,6 +129,8 @@ namespace WSLanguages.Tests
             _db.Scalar("Fluency", "INSERT INTO KoEn (Korean, Gloss) VALUES (@p0, @p1), (@p2, @p3), (@p4, @p5)", "학교", "school", "에", "at", "먹다", "to eat");
             _db.Scalar("Fluency", "INSERT INTO KoSub (VerbForm, NewForm) VALUES (@p0, @p1)", "어", "다");
             Assert.Equal("schoolat to eat", new FluencyCode().TranslateText("KoEn", "학교에 먹어요"));
+            // a substituted form with no gloss is kept, and the scan goes on from the start of the rest
+            Assert.Equal("가다to eat", new FluencyCode().TranslateText("KoEn", "가어먹어요"));
         }
 
         [Theory]

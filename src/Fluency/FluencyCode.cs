@@ -751,7 +751,7 @@ namespace WSLanguages.Fluency
                         exit = true;
                         break;
 
-                    case "мется":
+                    case "млется":
                         sub = sub.Remove(sub.Length - 5, 5);
                         sub = sub + "аться";
                         exit = true;
@@ -890,7 +890,7 @@ namespace WSLanguages.Fluency
                         break;
 
                     case "юешься":
-                        sub = sub.Remove(sub.Length - 5, 5);
+                        sub = sub.Remove(sub.Length - 6, 6);
                         sub = sub + "еваться";
                         exit = true;
                         break;
@@ -962,7 +962,7 @@ namespace WSLanguages.Fluency
                         break;
 
                     case "ьется":
-                        sub = sub.Remove(sub.Length - 4, 4);
+                        sub = sub.Remove(sub.Length - 5, 5);
                         sub = sub + "иться";
                         exit = true;
                         break;
@@ -1874,8 +1874,7 @@ namespace WSLanguages.Fluency
         /// <returns>The modified string.</returns>
         private string AppDoubler(string _sente)
         {
-            // This doubles quotes. Applied to a gloss in ParseSwitch, the doubled quotes end up in
-            // the visible output.
+            // This doubles quotes, for terms that are kept for the query bridge.
             _sente = _sente.Replace("'", "''");
             return _sente;
         }
@@ -2301,7 +2300,6 @@ namespace WSLanguages.Fluency
                 _holder2 = ExactMatch("Gloss", _selDict, _selLang, _subSentence);
                 if (_holder2 != "")
                 {
-                    _holder2 = AppDoubler(_holder2);
                     _translatedText = _translatedText + _holder2;
                     exit = true;
                 }
@@ -2836,6 +2834,8 @@ namespace WSLanguages.Fluency
                                 _translatedText += _holder2;
                                 foundVerbForm = true;
                                 sub = sub.Remove(0, subPointer + 1);
+                                subPointer = 0;
+                                foundPreset = true;
                             }
                         }
                         myConnection.Close();
