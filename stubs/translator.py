@@ -101,7 +101,8 @@ class Handler(BaseHTTPRequestHandler):
         elif action.endswith('/GetInfo'):
             with LOCK:
                 result = JOBS.pop(options.get('requestid'), {'error': 'unknown request'})
-            answer = dict(result, status='100')
+            # a finished job reports status 100; a failed one reports its error alone
+            answer = dict(result, status='100') if 'output_text' in result else result
         else:
             return self.reply(500, 'unknown SOAPAction', 'text/plain')
         options_xml = ''.join('<option name="%s">%s</option>' % (k, escape(v)) for k, v in answer.items())

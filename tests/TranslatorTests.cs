@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using WSLanguages.Google;
 using WSLanguages.SystranCS;
 using Xunit;
@@ -24,6 +25,8 @@ namespace WSLanguages.Tests
         public void GoogleTranslatesText()
         {
             Assert.Equal("Bonjour le monde\r\nle chat noir", new GoogleLanguage().TranslateText("en", "fr", "Hello the world\nthe cat black"));
+            // the text travels URL-encoded, and the JSON escapes of the answer are undone
+            Assert.Equal("Bonjour & \"mon\" ami", new GoogleLanguage().TranslateText("en", "fr", "Hello & \"my\" friend"));
         }
 
         [Fact]
@@ -36,6 +39,8 @@ namespace WSLanguages.Tests
         public void MicrosoftTranslatesText()
         {
             Assert.Equal("Hola mi amigo", new MSTranslate.MSTranslate().TranslateText("Hello my friend", "en", "es", true));
+            // the text travels URL-encoded, and the XML entities of the answer are decoded
+            Assert.Equal("Hola & mi amigo", new MSTranslate.MSTranslate().TranslateText("Hello & my friend", "en", "es", false));
         }
 
         [Fact]
@@ -55,14 +60,16 @@ namespace WSLanguages.Tests
         }
 
         [Fact]
-        public void SystranTranslatesQueuedJobAndKeepsItsFirstUrl()
+        public async Task SystranTranslatesQueuedJobAndKeepsItsFirstUrl()
         {
             Systran systran = new Systran();
             systran.InitializeSystran(TranslatorStandIn.SystranUrl);
             Assert.Equal("Gut morgen mein freund", systran.TranslateText("http://localhost:1/unused", "en", "de", "Good morning my friend"));
             Assert.Equal(TranslatorStandIn.SystranUrl, Systran.TranslationWebServiceUrl);
-            // a SYSTRAN error option gives empty text
-            Assert.Equal("", systran.TranslateText(TranslatorStandIn.SystranUrl, "en", "xx", "hello"));
+            // a failed job reports an error and never "100": polling stops there and gives empty text
+            Task<string> failed = Task.Run(() => systran.TranslateText(TranslatorStandIn.SystranUrl, "en", "xx", "hello"));
+            Assert.Same(failed, await Task.WhenAny(failed, Task.Delay(TimeSpan.FromSeconds(30))));
+            Assert.Equal("", await failed);
         }
     }
 }

@@ -129,6 +129,8 @@ namespace WSLanguages.Google
             // already become a single <br/>.
             source = source.Replace("\r", "<br/>");
             source = source.Replace("\n", "<br/>");
+            // The text is a query parameter, so '&', '#', '+' and the like must not be read as URL syntax.
+            source = Uri.EscapeDataString(source);
         }
 
         private string ExtractTranslationFromGoogleJSONResult(string resultText)
@@ -151,8 +153,8 @@ namespace WSLanguages.Google
                 transEnd = resultText.IndexOf(keyTransEnd, trans);
                 retVal = resultText.Substring(trans, transEnd - trans);
 
-                retVal = retVal.Replace("\\u003c", "<");
-                retVal = retVal.Replace("\\u003e", ">");
+                // The translation is a JSON string: \u003c, \", \\ and the other escapes are undone.
+                retVal = System.Text.RegularExpressions.Regex.Unescape(retVal);
                 retVal = retVal.Replace("<br/>", "\r\n");
             }
 

@@ -31,6 +31,9 @@ namespace WSLanguages.MSTranslate
 
             System.Net.HttpWebRequest request;
 
+            // The text is a query parameter, so '&', '#', '=' and spaces must not be read as URL syntax.
+            text = Uri.EscapeDataString(text);
+
             // first selects the master app id. Otherwise the second one is used.
             if (first)
             {
@@ -73,6 +76,11 @@ namespace WSLanguages.MSTranslate
                     {
                         result = result.Remove(resultStart, resultFinish - resultStart);
                     }
+                    else
+                    {
+                        // A '<' with no '>' after it starts no tag, and neither does any '<' after it.
+                        break;
+                    }
                 }
                 else
                 {
@@ -81,7 +89,8 @@ namespace WSLanguages.MSTranslate
                 
             }
 
-            return result.Trim();
+            // The reply is XML, so &amp;, &lt; and the other entities are decoded once the tags are gone.
+            return WebUtility.HtmlDecode(result.Trim());
         }
 
         private string GetTolkenizedAppID(string appId)

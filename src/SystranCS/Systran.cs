@@ -82,10 +82,9 @@ namespace WSLanguages.SystranCS
             }
 
             //Wait for Systran to finish translating the text
-            while (status != "100")
+            while (status != "100" && !Array.Exists(ret.option, o => o.name == "error"))
             {
-                // Polls every two seconds with no limit, so a job that never reports "100" keeps
-                // this call waiting indefinitely.
+                // Polls every two seconds until the job reports "100" or an error.
                 Thread.Sleep(TimeSpan.FromSeconds(2.0f));
 
                 //Get the status of the request
@@ -106,8 +105,8 @@ namespace WSLanguages.SystranCS
 
             //Get the results
             Hashtable htOptions = new Hashtable();
-            // Reads the last response, the Translate reply when its status was already "100",
-            // otherwise the last GetInfo reply.
+            // Reads the last response, the Translate reply when its status was already "100" or it
+            // reported an error, otherwise the last GetInfo reply.
             foreach (SYSTRANApi.Option o in ret.option)
                 htOptions[o.name] = o.Value;
                 
