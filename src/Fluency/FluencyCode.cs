@@ -2385,10 +2385,10 @@ namespace WSLanguages.Fluency
         private SqlConnection SqlConQueryBridge()
         {
             string _connectionString = "prF29BvUVaQeKwC4aMW4pd5B8dikocIJ5dUuhmit5TkBUET5bW/g3GQowovnlTCWA3JjVSrOw882JDMmU7YBdZq+ISBm24mk5VRaf4KieL36sZ+jLJk8JC5kVds+PDTe7a/LIjR39c41OdjvfxcHVU6v/8x/20HV9f/Esy2MO8s=";
-            Int32x dec = new Int32x();
-            // The stored string is passed through Dp, and the result is used as the connection
+            StringDecryptor dec = new StringDecryptor();
+            // The stored string is passed through Decrypt, and the result is used as the connection
             // string.
-            _connectionString = dec.Dp(_connectionString);
+            _connectionString = dec.Decrypt(_connectionString);
             SqlConnection myConnection = new SqlConnection(_connectionString);
             return myConnection;
         }
@@ -2401,9 +2401,9 @@ namespace WSLanguages.Fluency
         private SqlConnection SqlConFluency()
         {
             string _connectionString = "f2lbO7xOsbwN035Bo7fOfIkHZt/B0hX/fXrspjvNgEBtGNrjn1nc0Je8IOgCtN3pQTG7/sLvX+9+4lHpuWPJ8Tdn4c/nPYAunuWapLSe8js=";
-            Int32x dec = new Int32x();
-            // The stored string is passed through Dp before it is used to connect.
-            _connectionString = dec.Dp(_connectionString);
+            StringDecryptor dec = new StringDecryptor();
+            // The stored string is passed through Decrypt before it is used to connect.
+            _connectionString = dec.Decrypt(_connectionString);
             SqlConnection myConnection = new SqlConnection(_connectionString);
             return myConnection;
         }
@@ -2415,9 +2415,9 @@ namespace WSLanguages.Fluency
         private SqlConnection SqlConLists()
         {
             string _connectionString = "f2lbO7xOsbwN035Bo7fOfIkHZt/B0hX/fXrspjvNgEBtGNrjn1nc0EKBphhSH3ohNIZ9dfa5YPnZgFLAgBC3xaLTqqhpavjnZyR2WFAbvfJFJJMgcUcV5A==";
-            Int32x dec = new Int32x();
+            StringDecryptor dec = new StringDecryptor();
             // This connection serves the unknown-word lists written by DictBuilderAdd.
-            _connectionString = dec.Dp(_connectionString);
+            _connectionString = dec.Decrypt(_connectionString);
             SqlConnection myConnection = new SqlConnection(_connectionString);
             return myConnection;
         }

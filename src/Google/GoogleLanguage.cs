@@ -107,10 +107,10 @@ namespace WSLanguages.Google
             //encrypted API key needed to license usage of the AJAX API
             string AJAXKey = "ENCRYPTEDAPIKEYPLACEHOLDER000000";
 
-            Int32x ir = new Int32x();
+            StringDecryptor decryptor = new StringDecryptor();
             // The decrypted key is appended directly after the language pair, so it must carry its
             // own '&' parameter prefix.
-            AJAXKey = ir.Dp(AJAXKey);
+            AJAXKey = decryptor.Decrypt(AJAXKey);
 
             //build the URL call
             string reqURLGOOG = "http://ajax.googleapis.com/ajax/services/language/translate?v=1.0&langpair=" + _langFrom +  "|" + _langTo + AJAXKey + "&q=";

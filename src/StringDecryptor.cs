@@ -9,14 +9,14 @@ namespace WSLanguages
     /// <summary>
     /// Decrypts a Base64 TripleDES string with the key and IV fixed in the constructor.
     /// </summary>
-    class Int32x
+    class StringDecryptor
     {
         private TripleDESCryptoServiceProvider _tdes;
         // placeholder key
         private byte[] _key = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
         private byte[] _iv = { 118, 158, 194, 26, 120, 17, 242, 237 };
 
-        internal Int32x()
+        internal StringDecryptor()
         {
             _tdes = new TripleDESCryptoServiceProvider();
             // TripleDES needs a 16- or 24-byte key and an 8-byte IV. These arrays are 24 and 8
@@ -29,9 +29,9 @@ namespace WSLanguages
         /// <summary>
         /// Returns an empty string when decryption raises CryptographicException.
         /// </summary>
-        internal string Dp(string sEncrypted)
+        internal string Decrypt(string sEncrypted)
         {
-            string ss = "";
+            string plainText = "";
             MemoryStream msDec = null;
             CryptoStream decrStream = null;
             try
@@ -45,15 +45,15 @@ namespace WSLanguages
                 // length is enough. Unused bytes stay zero.
                 byte[] fromEncrypt = new byte[inputBytes.Length];
                 decrStream.Read(fromEncrypt, 0, fromEncrypt.Length);
-                char[] gg = System.Text.UTF8Encoding.UTF8.GetChars(fromEncrypt);
-                for (int i = 0; i < gg.Length; i++)
+                char[] chars = System.Text.UTF8Encoding.UTF8.GetChars(fromEncrypt);
+                for (int i = 0; i < chars.Length; i++)
                 {
                     // Stopping at the first zero char drops the unused tail of the buffer.
-                    if (gg[i] == '\x00')
+                    if (chars[i] == '\x00')
                     {
                         break;
                     }
-                    ss = ss + gg[i];
+                    plainText = plainText + chars[i];
                 }
             }
             catch (CryptographicException)
@@ -73,7 +73,7 @@ namespace WSLanguages
                    msDec.Dispose();
                 }
             }
-            return ss;
+            return plainText;
         }
 
     }
