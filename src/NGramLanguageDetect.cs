@@ -70,27 +70,26 @@ namespace WSLanguages
             // Every manifest resource whose name contains .xmlchars is loaded in manifest order.
             // _langFiles and _langLists grow together, so index i in one matches index i in the
             // other. Calling this again appends every language a second time.
-            string[] strs = this.GetType().Assembly.GetManifestResourceNames();
-            for (int i = 0; i < strs.Length; i++)
+            string[] resourceNames = this.GetType().Assembly.GetManifestResourceNames();
+            for (int i = 0; i < resourceNames.Length; i++)
             {
-                if (strs[i].ToLower().Contains(".xmlchars"))
+                if (resourceNames[i].ToLower().Contains(".xmlchars"))
                 {
                     // Only the namespace prefix is cut, e.g.
                     // WSLanguages.LanguageDetect.XMLChars.English.xml becomes English.xml.
-                    _langFiles.Add(strs[i].Replace("WSLanguages.LanguageDetect.XMLChars.", ""));
+                    _langFiles.Add(resourceNames[i].Replace("WSLanguages.LanguageDetect.XMLChars.", ""));
                     //we serialize/deserialize from an xml we created from orignial .arff specifications
                     //levering this model allows us to use linked-list create an n-gram hash for one language only
 
                     XmlSerializer s = new XmlSerializer(typeof(LanguageSpecs));
                     //read data from manifest resource memory stream
-                    StreamReader reader = new StreamReader(_assembly.GetManifestResourceStream(strs[i]));
+                    StreamReader reader = new StreamReader(_assembly.GetManifestResourceStream(resourceNames[i]));
 
-                    LanguageSpecs test = new LanguageSpecs();
-                    test = (LanguageSpecs)s.Deserialize(reader);
+                    LanguageSpecs specs = (LanguageSpecs)s.Deserialize(reader);
 
                     reader.Close();
 
-                    _langLists.Add(test);
+                    _langLists.Add(specs);
                     
                 }
             }

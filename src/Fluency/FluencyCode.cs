@@ -1916,7 +1916,6 @@ namespace WSLanguages.Fluency
                     myReader = myCommand.ExecuteReader();
                     if (myReader.Read())
                     {
-                        string _dictID = myReader["DictID"].ToString();
                         exit = true;
                     }
 
@@ -1963,7 +1962,6 @@ namespace WSLanguages.Fluency
                 myReader = myCommand.ExecuteReader();
                 if (myReader.Read())
                 {
-                    string _dictID = myReader["DictID"].ToString();
                     exit = true;
                 }
 

@@ -124,7 +124,7 @@ namespace WSLanguages.Google
         {
             //Google translate wants <br/> to have no space in the naming,
             //carriage returns are passed as <br/>
-            source = source.Replace("\r\n", "<br/>"); ;
+            source = source.Replace("\r\n", "<br/>");
             // This runs after the CR LF pass, so only a lone CR or LF is left and each pair has
             // already become a single <br/>.
             source = source.Replace("\r", "<br/>");

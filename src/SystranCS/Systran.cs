@@ -85,7 +85,7 @@ namespace WSLanguages.SystranCS
             while (status != "100" && !Array.Exists(ret.option, o => o.name == "error"))
             {
                 // Polls every two seconds until the job reports "100" or an error.
-                Thread.Sleep(TimeSpan.FromSeconds(2.0f));
+                Thread.Sleep(TimeSpan.FromSeconds(2));
 
                 //Get the status of the request
                 req = new SYSTRANApi.SystranApiRequest();
