@@ -10,14 +10,14 @@ namespace WSLanguages
     /// </summary>
     public class HTMLParser
     {
-        private Regex _r;
+        private Regex _tagRegex;
         private string _tagsToKeep; // e.g. "_a_b_img_br_p_div_"
-        private string _tagsNotToKeepText; // e.g. "_script_object_
+        private string _tagsNotToKeepText; // e.g. "_script_object_"
 
         public HTMLParser()
         {
-            // Instantiate a new regular expression_
-            _r = new Regex(@"</?(\w+)((\s+\w+(\s*=\s*(?:"".*?""|'.*?'|[^'"">\s]+))?)+\s*|\s*)/?>",
+            // Instantiate a new regular expression
+            _tagRegex = new Regex(@"</?(\w+)((\s+\w+(\s*=\s*(?:"".*?""|'.*?'|[^'"">\s]+))?)+\s*|\s*)/?>",
               RegexOptions.Compiled | RegexOptions.IgnoreCase);
         }
 
@@ -56,8 +56,8 @@ namespace WSLanguages
             // should not be stored (for example: script, object)
             string lastTagNotToKeepText = "";
 
-            // Match the regular expression_ to text_
-            for (Match m = _r.Match(sourceText); m.Success; m = m.NextMatch())
+            // Match the regular expression to the text
+            for (Match m = _tagRegex.Match(sourceText); m.Success; m = m.NextMatch())
             {
                 string tag = m.Groups[1].ToString().ToLower();
                 i = m.Index;
@@ -65,14 +65,14 @@ namespace WSLanguages
                 // Group 1 holds the tag name. m.Value[1] is '/' only for an end tag such as </p>.
                 if (m.Value[1] == '/')
                 {
-                    // this is an end tag_
+                    // this is an end tag
                     if (!KeepTagText(sourceText.Substring(p, i - p), tag))
                         p = i;
                     lastTagNotToKeepText = "";
                 }
                 else
                 {
-                    // this is a start tag_
+                    // this is a start tag
                     if (!KeepTagText(sourceText.Substring(p, i - p), lastTagNotToKeepText))
                         p = i;
 
@@ -87,9 +87,9 @@ namespace WSLanguages
                     lastTagNotToKeepText = "";
                 }
 
-                RetVal += sourceText.Substring(p, i - p); // keep the text that we skipped so far_
+                RetVal += sourceText.Substring(p, i - p); // keep the text that we skipped so far
                 // p always marks the start of text not yet copied.
-                p = m.Index + m.Length; // start again after the tag_
+                p = m.Index + m.Length; // start again after the tag
             }
 
             // Trailing text is always kept when no open tag is pending. Otherwise it is dropped
